@@ -1,0 +1,38 @@
+namespace UnifiedTools
+{
+    /// <summary>
+    /// Names the categories of content folders the application resolves files from.
+    /// </summary>
+    public enum FileLocationEnum 
+    {
+        PictureFiles,    
+        RadiologyFiles,  
+        LabFiles,        
+        MediaFiles,     
+        ScenarioFiles,  
+        ThemeFiles,     
+        VocalFiles,     
+        HandlerFiles,    
+        TrendFiles,     
+        LearningObjectivesFiles,     
+        EquipmentCheckListFiles,    
+        EventsFiles,    
+        CustomEventsFiles,    
+        StandardEventsFiles,  
+        SoundPresetsFiles,  
+        MonitorLayoutFiles,  
+        CategoryIconFiles,  
+        Resources,
+        Default,
+        Base,
+        OfflinePackages,
+        PhaseFiles,
+        IAProfiles,
+        Patients,
+        SavedSessions,
+        WindowLayout,
+        CtgFiles,
+        EncryptedScenarios,
+        Excel,
+    }
+}
