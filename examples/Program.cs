@@ -10,6 +10,7 @@ namespace Example
         static void Main(string[] args)
         {
             UtilLibExample.Run();
+            ScenarioFileLibExample.Run();
         }
     }
 }

@@ -137,7 +137,7 @@ namespace Zalrevel.ScenarioFileLib
 			get { return "http://www.zalrevel.com/Scenario";}
 		}
 
-		[AttributeInfoPrimitive("DialogName", "", Conversions.ConversionType.ctString, null, WhitespaceUtils.WhitespaceRule.preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("DialogName", "", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public string DialogName
 		{
 			get { return m_DialogName; }
@@ -154,7 +154,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("UseTextInput", "", Conversions.ConversionType.ctBool, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("UseTextInput", "", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public bool UseTextInput
 		{
 			get { return m_UseTextInput; }
@@ -166,7 +166,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("ShowOnInstructorClient", "", Conversions.ConversionType.ctBool, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("ShowOnInstructorClient", "", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public bool ShowOnInstructorClient
 		{
 			get { return m_ShowOnInstructorClient; }
@@ -178,7 +178,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("ShowOnPM", "", Conversions.ConversionType.ctBool, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("ShowOnPM", "", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public bool ShowOnPM
 		{
 			get { return m_ShowOnPM; }
@@ -190,7 +190,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("ContentIsHtml", "", Conversions.ConversionType.ctBool, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("ContentIsHtml", "", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public bool ContentIsHtml
 		{
 			get { return m_ContentIsHtml; }
@@ -202,7 +202,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("AllowMultipleRegistrators", "", Conversions.ConversionType.ctBool, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("AllowMultipleRegistrators", "", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public bool AllowMultipleRegistrators
 		{
 			get { return m_AllowMultipleRegistrators; }
@@ -214,7 +214,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("ColorIndex", "", "IsValidColorIndex", Conversions.ConversionType.ctUInt, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("ColorIndex", "", "IsValidColorIndex", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint ColorIndex
 		{
 			get 
@@ -252,7 +252,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 	
-		[AttributeInfoPrimitive("MediaFileName", "", "IsValidMediaFileName", Conversions.ConversionType.ctString, null, WhitespaceUtils.WhitespaceRule.preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("MediaFileName", "", "IsValidMediaFileName", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public string MediaFileName
 		{
 			get 
@@ -286,7 +286,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 	
-		[AttributeInfoPrimitive("MediaHeight", "", "IsValidMediaHeight", Conversions.ConversionType.ctUInt, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("MediaHeight", "", "IsValidMediaHeight", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint MediaHeight
 		{
 			get 
@@ -319,7 +319,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 	
-		[AttributeInfoPrimitive("MediaWidth", "", "IsValidMediaWidth", Conversions.ConversionType.ctUInt, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("MediaWidth", "", "IsValidMediaWidth", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint MediaWidth
 		{
 			get 
@@ -350,7 +350,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 	
-		[AttributeInfoPrimitive("PauseWhileShown", "", "IsValidPauseWhileShown", Conversions.ConversionType.ctBool, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("PauseWhileShown", "", "IsValidPauseWhileShown", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public bool PauseWhileShown
 		{
 			get 

@@ -74,7 +74,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("Duration_Seconds", "", Conversions.ConversionType.ctUInt, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Duration_Seconds", "", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint Duration_Seconds
 		{
 			get { return m_Duration_Seconds; }

@@ -48,7 +48,7 @@ namespace Zalrevel.ScenarioFileLib
 			Registration.iRegistrationIndicator = 0;
 			// The default is parsed from the string "0" with the same collapse rule used when the
 			// file is read, so the code default equals the schema default.
-			m_Delay_Seconds = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.collapse);
+			m_Delay_Seconds = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 			m_IsValidDelay_Seconds = true;
 			m_FeedbackType = Enumerations.FeedbackEnum.LOG_ONLY;
 			// FeedbackType starts unset; LOG_ONLY is only a placeholder, and reading it throws
@@ -86,7 +86,7 @@ namespace Zalrevel.ScenarioFileLib
 			get { return "http://www.zalrevel.com/Scenario";}
 		}
 
-		[AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", Conversions.ConversionType.ctUInt, null, WhitespaceUtils.WhitespaceRule.collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint Delay_Seconds
 		{
 			get 
@@ -113,7 +113,7 @@ namespace Zalrevel.ScenarioFileLib
 				{
 					// Changing the flag resets the delay to 0. Even after the flag is cleared, the
 					// field still holds 0, not the earlier delay.
-					Delay_Seconds = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.collapse);
+					Delay_Seconds = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 					m_IsValidDelay_Seconds = value;
 				}
 			}
@@ -153,7 +153,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 	
-		[AttributeInfoPrimitive("ColorIndex", "", "IsValidColorIndex", Conversions.ConversionType.ctUInt, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("ColorIndex", "", "IsValidColorIndex", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint ColorIndex
 		{
 			get 

@@ -9,7 +9,7 @@ namespace Zalrevel.ScenarioFileLib {
 	/// that records whether the attribute is present. Optional child elements are present exactly
 	/// when they are non-null.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.None,  XmlObjectBase.XmlElementType.Element, "StringEventType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.NoConversion, null, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.None,  XmlObjectBase.XmlElementType.Element, "StringEventType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
 	public class StringEventType : XmlCommonBase, IValueEventType, XmlObjectInterface, ICloneable, IEventType,IViewItemType
 	{
 		protected string m_Id;
@@ -90,12 +90,12 @@ namespace Zalrevel.ScenarioFileLib {
 			this.m_IsValidFilterTag = false;
 			// The default is parsed from the same "false" literal used in the attribute metadata,
 			// so the two stay in step.
-			this.m_AllowReportWithoutValue = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.PreserveWhitespace);
+			this.m_AllowReportWithoutValue = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Preserve);
 			// This attribute carries a schema default of false, so it starts out valid and its
 			// getter works on a new object. The other optional attributes start out invalid, and
 			// their getters throw until they are set.
 			this.m_IsValidAllowReportWithoutValue = true;
-			this.m_ShowAsSimple = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.PreserveWhitespace);
+			this.m_ShowAsSimple = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Preserve);
 			// This is valid from the start with the default false, like AllowReportWithoutValue.
 			this.m_IsValidShowAsSimple = true;
 			this.m_Unit = "";
@@ -171,7 +171,7 @@ namespace Zalrevel.ScenarioFileLib {
 		}
 
 		// This property represents the Id XML attribute.
-		[AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public string Id {
 			get { return this.m_Id; }
 			set {
@@ -185,7 +185,7 @@ namespace Zalrevel.ScenarioFileLib {
 		}
 		
 		// This property represents the Alias XML attribute.
-		[AttributeInfoPrimitive("Alias", "", "IsValidAlias", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Alias", "", "IsValidAlias", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public string Alias {
 			get { 
 				// Reading an optional attribute whose flag is false throws LtInvalidStateException
@@ -223,7 +223,7 @@ namespace Zalrevel.ScenarioFileLib {
 		}
 		
 		// This property represents the Lang XML attribute.
-		[AttributeInfoPrimitive("Lang", "", "IsValidLang", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Lang", "", "IsValidLang", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public string Lang {
 			get { 
 				if (this.m_IsValidLang == false) throw new LtInvalidStateException("The Property Lang is not valid. Set LangValid = true");
@@ -249,7 +249,7 @@ namespace Zalrevel.ScenarioFileLib {
 		}
 		
 		// This property represents the Description XML attribute.
-		[AttributeInfoPrimitive("Description", "", "IsValidDescription", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Description", "", "IsValidDescription", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public string Description {
 			get { 
 				if (this.m_IsValidDescription == false) throw new LtInvalidStateException("The Property Description is not valid. Set DescriptionValid = true");
@@ -275,7 +275,7 @@ namespace Zalrevel.ScenarioFileLib {
 		}
 		
 		// This property represents the Key XML attribute.
-		[AttributeInfoPrimitive("Key", "", "IsValidKey", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Key", "", "IsValidKey", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint Key {
 			get { 
 				// A uint attribute cannot be negative. When absent it reads as an exception, not
@@ -304,7 +304,7 @@ namespace Zalrevel.ScenarioFileLib {
 		}
 		
 		// This property represents the MediaFileName XML attribute.
-		[AttributeInfoPrimitive("MediaFileName", "", "IsValidMediaFileName", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("MediaFileName", "", "IsValidMediaFileName", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public string MediaFileName {
 			get { 
 				if (this.m_IsValidMediaFileName == false) throw new LtInvalidStateException("The Property MediaFileName is not valid. Set MediaFileNameValid = true");
@@ -330,7 +330,7 @@ namespace Zalrevel.ScenarioFileLib {
 		}
 		
 		// This property represents the MediaHeight XML attribute.
-		[AttributeInfoPrimitive("MediaHeight", "", "IsValidMediaHeight", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("MediaHeight", "", "IsValidMediaHeight", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint MediaHeight {
 			get { 
 				if (this.m_IsValidMediaHeight == false) throw new LtInvalidStateException("The Property MediaHeight is not valid. Set MediaHeightValid = true");
@@ -355,7 +355,7 @@ namespace Zalrevel.ScenarioFileLib {
 		}
 		
 		// This property represents the MediaWidth XML attribute.
-		[AttributeInfoPrimitive("MediaWidth", "", "IsValidMediaWidth", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("MediaWidth", "", "IsValidMediaWidth", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint MediaWidth {
 			get { 
 				if (this.m_IsValidMediaWidth == false) throw new LtInvalidStateException("The Property MediaWidth is not valid. Set MediaWidthValid = true");
@@ -446,7 +446,7 @@ namespace Zalrevel.ScenarioFileLib {
 		}
 
 		// This property represents the FilterTag XML attribute.
-		[AttributeInfoPrimitive("FilterTag", "", "IsValidFilterTag", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("FilterTag", "", "IsValidFilterTag", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public string FilterTag {
 			get { 
 				if (this.m_IsValidFilterTag == false) throw new LtInvalidStateException("The Property FilterTag is not valid. Set FilterTagValid = true");
@@ -472,7 +472,7 @@ namespace Zalrevel.ScenarioFileLib {
 		}
 		
 		// This property represents the AllowReportWithoutValue XML attribute.
-		[AttributeInfoPrimitive("AllowReportWithoutValue", "", "IsValidAllowReportWithoutValue", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("AllowReportWithoutValue", "", "IsValidAllowReportWithoutValue", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Preserve, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public bool AllowReportWithoutValue {
 			get { 
 				if (this.m_IsValidAllowReportWithoutValue == false) throw new LtInvalidStateException("The Property AllowReportWithoutValue is not valid. Set AllowReportWithoutValueValid = true");
@@ -492,14 +492,14 @@ namespace Zalrevel.ScenarioFileLib {
 				// Switching this flag off or on puts the value back to false, the schema default,
 				// before the requested flag is stored.
 				if(value != this.m_IsValidAllowReportWithoutValue) {
-					AllowReportWithoutValue = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.PreserveWhitespace);
+					AllowReportWithoutValue = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Preserve);
 					this.m_IsValidAllowReportWithoutValue = value;
 				}
 			}
 		}
 		
 		// This property represents the ShowAsSimple XML attribute.
-		[AttributeInfoPrimitive("ShowAsSimple", "", "IsValidShowAsSimple", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("ShowAsSimple", "", "IsValidShowAsSimple", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Preserve, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public bool ShowAsSimple {
 			// The getter throws only after IsValidShowAsSimple has been set to false.
 			get { 
@@ -518,14 +518,14 @@ namespace Zalrevel.ScenarioFileLib {
 			get { return this.m_IsValidShowAsSimple; }
 			set {
 				if(value != this.m_IsValidShowAsSimple) {
-					ShowAsSimple = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.PreserveWhitespace);
+					ShowAsSimple = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Preserve);
 					this.m_IsValidShowAsSimple = value;
 				}
 			}
 		}
 		
 		// This property represents the Unit XML attribute.
-		[AttributeInfoPrimitive("Unit", "", "IsValidUnit", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Unit", "", "IsValidUnit", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public string Unit {
 			get { 
 				if (this.m_IsValidUnit == false) throw new LtInvalidStateException("The Property Unit is not valid. Set UnitValid = true");
@@ -568,7 +568,7 @@ namespace Zalrevel.ScenarioFileLib {
 		}
 
 		// This property represents the PreselectedValue XML attribute.
-		[AttributeInfoPrimitive("PreselectedValue", "", "IsValidPreselectedValue", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("PreselectedValue", "", "IsValidPreselectedValue", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public string PreselectedValue {
 			get { 
 				if (this.m_IsValidPreselectedValue == false) throw new LtInvalidStateException("The Property PreselectedValue is not valid. Set PreselectedValueValid = true");

@@ -72,12 +72,12 @@ namespace Zalrevel.ScenarioFileLib {
             m_LogMessage = null;
             m_FilterTag = "";
             m_IsValidFilterTag = false;
-            m_AllowReportWithoutValue = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.PreserveAll);
+            m_AllowReportWithoutValue = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Preserve);
             // The two boolean attributes start as valid with their schema default of false.
             // Reading them on a fresh object therefore returns false instead of throwing, unlike
             // the string and number attributes, which start invalid.
             m_IsValidAllowReportWithoutValue = true;
-            m_ShowAsSimple = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.PreserveAll);
+            m_ShowAsSimple = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Preserve);
             m_IsValidShowAsSimple = true;
             m_Unit = "";
             m_IsValidUnit = false;
@@ -137,7 +137,7 @@ namespace Zalrevel.ScenarioFileLib {
                 return "http://www.zalrevel.com/Scenario";
             }
         }
-        [AttributeInfoPrimitiveAttribute("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.@string, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Id {
             get {
                 return m_Id;
@@ -151,7 +151,7 @@ namespace Zalrevel.ScenarioFileLib {
                 NotifyPropertyChanged("Id");
             }
         }
-        [AttributeInfoPrimitiveAttribute("Alias", "", "IsValidAlias", Conversions.ConversionType.@string, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("Alias", "", "IsValidAlias", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Alias {
             get {
                 // Reading an optional attribute whose flag is false throws instead of returning
@@ -186,7 +186,7 @@ namespace Zalrevel.ScenarioFileLib {
                 }
             }
         }
-        [AttributeInfoPrimitiveAttribute("Lang", "", "IsValidLang", Conversions.ConversionType.@string, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("Lang", "", "IsValidLang", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Lang {
             get {
                 if (IsValidLang == false) throw new LtInvalidStateException("The Property Lang is not valid. Set LangValid = true");
@@ -213,7 +213,7 @@ namespace Zalrevel.ScenarioFileLib {
                 }
             }
         }
-        [AttributeInfoPrimitiveAttribute("Description", "", "IsValidDescription", Conversions.ConversionType.@string, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("Description", "", "IsValidDescription", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Description {
             get {
                 if (IsValidDescription == false) throw new LtInvalidStateException("The Property Description is not valid. Set DescriptionValid = true");
@@ -240,7 +240,7 @@ namespace Zalrevel.ScenarioFileLib {
                 }
             }
         }
-        [AttributeInfoPrimitiveAttribute("Key", "", "IsValidKey", Conversions.ConversionType.@uint, null, WhitespaceUtils.WhitespaceRule.PreserveAll, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("Key", "", "IsValidKey", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public uint Key {
             get {
                 if (IsValidKey == false) throw new LtInvalidStateException("The Property Key is not valid. Set KeyValid = true");
@@ -270,7 +270,7 @@ namespace Zalrevel.ScenarioFileLib {
                 }
             }
         }
-        [AttributeInfoPrimitiveAttribute("MediaFileName", "", "IsValidMediaFileName", Conversions.ConversionType.@string, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("MediaFileName", "", "IsValidMediaFileName", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string MediaFileName {
             get {
                 if (IsValidMediaFileName == false) throw new LtInvalidStateException("The Property MediaFileName is not valid. Set MediaFileNameValid = true");
@@ -297,7 +297,7 @@ namespace Zalrevel.ScenarioFileLib {
                 }
             }
         }
-        [AttributeInfoPrimitiveAttribute("MediaHeight", "", "IsValidMediaHeight", Conversions.ConversionType.@uint, null, WhitespaceUtils.WhitespaceRule.PreserveAll, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("MediaHeight", "", "IsValidMediaHeight", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public uint MediaHeight {
             get {
                 if (IsValidMediaHeight == false) throw new LtInvalidStateException("The Property MediaHeight is not valid. Set MediaHeightValid = true");
@@ -323,7 +323,7 @@ namespace Zalrevel.ScenarioFileLib {
                 }
             }
         }
-        [AttributeInfoPrimitiveAttribute("MediaWidth", "", "IsValidMediaWidth", Conversions.ConversionType.@uint, null, WhitespaceUtils.WhitespaceRule.PreserveAll, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("MediaWidth", "", "IsValidMediaWidth", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public uint MediaWidth {
             get {
                 if (IsValidMediaWidth == false) throw new LtInvalidStateException("The Property MediaWidth is not valid. Set MediaWidthValid = true");
@@ -420,7 +420,7 @@ namespace Zalrevel.ScenarioFileLib {
                 NotifyPropertyChanged("LogMessage");
             }
         }
-        [AttributeInfoPrimitiveAttribute("FilterTag", "", "IsValidFilterTag", Conversions.ConversionType.@string, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("FilterTag", "", "IsValidFilterTag", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string FilterTag {
             get {
                 if (IsValidFilterTag == false) throw new LtInvalidStateException("The Property FilterTag is not valid. Set FilterTagValid = true");
@@ -447,7 +447,7 @@ namespace Zalrevel.ScenarioFileLib {
                 }
             }
         }
-        [AttributeInfoPrimitiveAttribute("AllowReportWithoutValue", "", "IsValidAllowReportWithoutValue", Conversions.ConversionType.@bool, null, WhitespaceUtils.WhitespaceRule.PreserveAll, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("AllowReportWithoutValue", "", "IsValidAllowReportWithoutValue", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Preserve, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool AllowReportWithoutValue {
             get {
                 if (IsValidAllowReportWithoutValue == false) throw new LtInvalidStateException("The Property AllowReportWithoutValue is not valid. Set AllowReportWithoutValueValid = true");
@@ -469,12 +469,12 @@ namespace Zalrevel.ScenarioFileLib {
                     // Resetting goes back to the schema default of false, which matches the
                     // default given in the attribute above. The setter marks the flag valid, so
                     // the flag is assigned after this call.
-                    AllowReportWithoutValue = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.PreserveAll);
+                    AllowReportWithoutValue = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Preserve);
                     m_IsValidAllowReportWithoutValue = value;
                 }
             }
         }
-        [AttributeInfoPrimitiveAttribute("ShowAsSimple", "", "IsValidShowAsSimple", Conversions.ConversionType.@bool, null, WhitespaceUtils.WhitespaceRule.PreserveAll, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("ShowAsSimple", "", "IsValidShowAsSimple", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Preserve, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool ShowAsSimple {
             get {
                 if (IsValidShowAsSimple == false) throw new LtInvalidStateException("The Property ShowAsSimple is not valid. Set ShowAsSimpleValid = true");
@@ -495,12 +495,12 @@ namespace Zalrevel.ScenarioFileLib {
                 if (value != m_IsValidShowAsSimple) {
                     // Resetting goes back to the schema default of false. The flag is assigned
                     // after this call because the setter marks it valid.
-                    ShowAsSimple = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.PreserveAll);
+                    ShowAsSimple = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Preserve);
                     m_IsValidShowAsSimple = value;
                 }
             }
         }
-        [AttributeInfoPrimitiveAttribute("Unit", "", "IsValidUnit", Conversions.ConversionType.@string, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("Unit", "", "IsValidUnit", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Unit {
             get {
                 if (IsValidUnit == false) throw new LtInvalidStateException("The Property Unit is not valid. Set UnitValid = true");
