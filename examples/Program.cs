@@ -11,6 +11,7 @@ namespace Example
         {
             UtilLibExample.Run();
             ScenarioFileLibExample.Run();
+            UnifiedToolsExample.Run();
         }
     }
 }

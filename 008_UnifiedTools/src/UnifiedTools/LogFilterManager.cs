@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UnifiedTranslation;
 
 namespace UnifiedTools
 {
@@ -21,7 +20,9 @@ namespace UnifiedTools
             // Detailed Results
             LogFilterData dataDetailedResults = new LogFilterData(new LogFilterDataItem(0));
             // The basic view hides everything above level 0 apart from these four types, which
-            // show up to level 5.
+            // show up to level 5. The element levels start at 1, so they are lowered to 0 first.
+            foreach (LogFilterDataItem elementFilter in dataDetailedResults.ElementDataItemFilter.Values)
+                elementFilter.MaxLevel = 0;
             dataDetailedResults.ElementDataItemFilter["Comment"].MaxLevel = 5;
             dataDetailedResults.ElementDataItemFilter["CompositeEventStart"].MaxLevel = 5;
             dataDetailedResults.ElementDataItemFilter["event_"].MaxLevel = 5;
