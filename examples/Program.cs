@@ -12,6 +12,7 @@ namespace Example
             UtilLibExample.Run();
             ScenarioFileLibExample.Run();
             UnifiedToolsExample.Run();
+            ObsaVexExample.Run(args);
         }
     }
 }

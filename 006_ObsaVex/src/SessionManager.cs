@@ -16,14 +16,11 @@ namespace ObsaVex
 	using System.Xml.XPath;
 	using System.Xml;
     using System.Xml.Serialization;
-    using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+    using static Zalrevel.ManikinCapabilitiesLib.Enumerations;
     using Zalrevel.ManikinCapabilitiesHelper;
-    using ManikinCapabilitiesHelperCsNet;
     using System.Net;
     using NetDataLib;
-    using NetCommonLib;
     using NetClientLib;
-    using NetRpcLib;
     using Newtonsoft.Json;
     using NetParamLibCS;
     using LicenseLib;
