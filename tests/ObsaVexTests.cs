@@ -283,44 +283,13 @@ namespace Tests
             string target = Path.Combine(fixture.Root, "Saved.thx");
 
             string saved = null;
-            RunWithDialogAnswered(target, () => saved = session.saveCurrentThemeAs());
+            Dialogs.ChooseFile(() => saved = session.saveCurrentThemeAs(), target, "Save");
 
             Assert.Equal(target, saved);
             Assert.Equal(target, session.GetCurrentSessionFilePath());
             Assert.Empty(session.UnsavedEditedStates);
             using (ZipArchive zip = ZipFile.OpenRead(target))
                 Assert.Contains("Cardiac.thx", new StreamReader(zip.GetEntry("Scenario.xml").Open()).ReadToEnd());
-        }
-
-        /// <summary>
-        /// Answers the file dialog that the action opens with the given file name.
-        /// </summary>
-        private static void RunWithDialogAnswered(string fileName, Action action)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    var controls = Descendants(dialog).ToList();
-                    ComboBox name = controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
-                    Button save = controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Save");
-                    if (name != null && save != null)
-                    {
-                        timer.Stop();
-                        name.Text = fileName;
-                        save.PerformClick();
-                    }
-                }
-            };
-            timer.Start();
-            action();
-            timer.Dispose();
-        }
-
-        private static IEnumerable<Control> Descendants(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
         [Fact]

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
 using System.Xml.Serialization;
-using OpenSaveLibrary;
 using System.Runtime.InteropServices;
 using ZalrevelUserControls;
 

@@ -6,8 +6,6 @@ using System.Drawing;
 using ZalrevelUserControls;
 using System.Windows.Forms;
 using SapsCommonResources;
-using SapsLanguage;
-using SapsCommonResources.Scenario;
 
 namespace SimMan
 {

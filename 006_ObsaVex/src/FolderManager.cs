@@ -5,7 +5,8 @@ using System.IO;
 namespace ObsaVex
 {
     /// <summary>
-    /// The client's local folders, all under one base folder, and the server paths of its files.
+    /// The client's local folders, all under one base folder and created when asked for, and the
+    /// server paths of its files.
     /// </summary>
     public class FolderManager
     {
@@ -31,9 +32,17 @@ namespace ObsaVex
 
         public string SessionLanguage { get; private set; } = "";
 
+        /// <summary>
+        /// A local folder under the base folder, created when missing.
+        /// </summary>
+        private static string local(params string[] folders)
+        {
+            return Directory.CreateDirectory(Path.Combine(BaseFolder, Path.Combine(folders))).FullName;
+        }
+
         public string getLocalScenarioDirectory()
         {
-            return Path.Combine(BaseFolder, "Scenarios", ManikinGroup);
+            return local("Scenarios", ManikinGroup);
         }
 
         public string getLocalThemesDirectory()
@@ -43,22 +52,22 @@ namespace ObsaVex
 
         public string getLocalThemesDirectory(string manikinType)
         {
-            return Path.Combine(BaseFolder, "Themes", manikinType);
+            return local("Themes", manikinType);
         }
 
         public string getLocalProfileDirectory()
         {
-            return Path.Combine(BaseFolder, "Profiles");
+            return local("Profiles");
         }
 
         public string getLocalMonitorFileDirectory()
         {
-            return Path.Combine(BaseFolder, "MonitorLayouts");
+            return local("MonitorLayouts");
         }
 
         public string getUserPatientsDirectory()
         {
-            return Path.Combine(BaseFolder, "Patients");
+            return local("Patients");
         }
 
         public string getServerRelativeRestartedFolder()

@@ -1,5 +1,3 @@
-using SimEd.Fdbk.Framework;
-using LauncherDisplayLib;
 
 namespace SimMan
 {
