@@ -58,17 +58,18 @@ namespace Tests
         }
 
         /// <summary>
-        /// The title and text of the text window that the action opens, which is then closed.
+        /// The title and text of the Scenario Builder's text window that the action opens, which
+        /// is then closed, its choice ticked when asked.
         /// </summary>
-        public static string[] ReadText(Action action)
+        public static string[] ReadText(Action action, bool tickChoice = false)
         {
             string[] shown = null;
             Handle(action, dialog =>
             {
-                TextBox text = Descendants(dialog).OfType<TextBox>().FirstOrDefault();
-                if (text == null)
+                if (!(dialog is SimMan.TextWindow))
                     return false;
-                shown = new[] { dialog.Text, text.Text };
+                shown = new[] { dialog.Text, Descendants(dialog).OfType<TextBox>().Single().Text };
+                Descendants(dialog).OfType<CheckBox>().Single().Checked = tickChoice;
                 dialog.Close();
                 return true;
             });

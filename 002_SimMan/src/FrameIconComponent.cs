@@ -41,13 +41,18 @@ namespace SimMan
             UpdateLayout();
         }
 
+        /// <summary>
+        /// The frame as the scenario file holds it; its place counts from the canvas's origin, not
+        /// from where the canvas is scrolled to.
+        /// </summary>
         public FrameData ToData()
         {
+            Point scrolled = Parent is ScrollableControl ? ((ScrollableControl)Parent).AutoScrollPosition : Point.Empty;
             return new FrameData
             {
                 Id = nativeID,
-                X = Left,
-                Y = Top,
+                X = Left - scrolled.X,
+                Y = Top - scrolled.Y,
                 Events = inputEvents.Cast<string>().ToList(),
                 Actions = Actions.Select(a => new ActionData { Key = a.key, Text = a.text }).ToList()
             };
@@ -76,7 +81,15 @@ namespace SimMan
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Graphics g = e.Graphics;
+            Draw(e.Graphics);
+        }
+
+        /// <summary>
+        /// Draws the frame with its top left corner at the origin, on the screen or a printed page.
+        /// </summary>
+        public void Draw(Graphics g)
+        {
+            g.FillRectangle(Brushes.White, 0, 0, Width, Height);
             g.FillRectangle(isSelected ? Brushes.SteelBlue : Brushes.Gainsboro, 0, 0, Width, RowHeight);
             DrawRow(g, nativeID, 0, isSelected ? Color.White : Color.Black);
             List<string> events = inputEvents.Cast<string>().ToList();

@@ -20,6 +20,14 @@ namespace SimMan
         public static readonly string HANDLER_DIR = "Handlers" + Path.DirectorySeparatorChar;
         public static readonly string GENERIC_HANDLERS_DIR = "GenericHandlers" + Path.DirectorySeparatorChar;
         public const string GENERIC_HANDLER_EXTENSION = ".ghd";
+        public static readonly string COMMON_ACTIONS_DIR = "CommonActions" + Path.DirectorySeparatorChar;
+
+        // The editor programs the Scenario Builder starts: each an environment variable, else the
+        // program of that name beside the Scenario Builder.
+        public static string HandlerEditor = editor("SIMMAN_HANDLER_EDITOR", "HandlerEditor.exe");
+        public static string TrendEditor = editor("SIMMAN_TREND_EDITOR", "TrendEditor.exe");
+        public static string EventMenusEditor = editor("SIMMAN_EVENT_MENUS_EDITOR", "EventMenusEditor.exe");
+        public static string CommonActionEditor = editor("SIMMAN_COMMON_ACTION_EDITOR", "CommonActionEditor.exe");
 
         public const int WM_COPYDATA = 0x004A;
 
@@ -49,6 +57,11 @@ namespace SimMan
         public static string LogFile = Path.Combine(Path.GetTempPath(), "SimMan.log");
 
         private static readonly ResourceManager texts = new ResourceManager("SimMan.Strings", typeof(Params).Assembly);
+
+        private static string editor(string variable, string program)
+        {
+            return Environment.GetEnvironmentVariable(variable) ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program);
+        }
 
         public static void log(string text)
         {

@@ -185,6 +185,7 @@ namespace SimMan
                 { energyThresholdOutputTool, "GenericAction: EnergyThresholdAction" }, { patientTimeOutputTool, "TimeoutAction" },
                 { resetShockCountOutputTool, "DefibEnabled" }, { pulseStrengthOutputTool, "PulseStrengthAction" } };
 
+            printDocument.PrintPage += OnPrintPage;
             Text = windowTitle;
             setUserConvLayOutMode(Params.newUserConvention);
             setGUIState(userState.NONE);

@@ -40,6 +40,7 @@ namespace SimMan
         private FrameIconComponent addFrame(FrameData data)
         {
             var frame = new FrameIconComponent(data);
+            frame.Location = new Point(data.X + panel2.AutoScrollPosition.X, data.Y + panel2.AutoScrollPosition.Y);
             frame.EventsClicked += OnFrameEventsClicked;
             frame.ActionsClicked += OnFrameActionsClicked;
             panel2.Controls.Add(frame);
@@ -83,7 +84,7 @@ namespace SimMan
             if (creatingFrames)
             {
                 recordUndoStep();
-                selectFrame(addFrame(new FrameData { Id = nextFrameId(), X = e.X, Y = e.Y }));
+                selectFrame(addFrame(new FrameData { Id = nextFrameId(), X = e.X - panel2.AutoScrollPosition.X, Y = e.Y - panel2.AutoScrollPosition.Y }));
                 file_changed = true;
             }
             else
