@@ -2,6 +2,7 @@
 // package registry serves: only the members that the scenario file classes call. It reads and
 // writes no XML.
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -26,6 +27,9 @@ namespace LiquidTechnologies.Runtime.Net40
         public enum XmlElementType { Element, Local, Class }
 
         protected internal string _elementName;
+
+        // The attribute properties' facets of each class, in declaration order (null for an enum).
+        private static readonly ConcurrentDictionary<Type, AttributeInfoPrimitiveAttribute[]> attributeInfos = new ConcurrentDictionary<Type, AttributeInfoPrimitiveAttribute[]>();
 
         protected abstract void Init();
 
@@ -59,13 +63,17 @@ namespace LiquidTechnologies.Runtime.Net40
         /// </summary>
         protected void CheckAttributeRestriction(int attributeIndex, object value)
         {
-            AttributeInfoPrimitiveAttribute info = GetType().GetProperties()
+            string text = value as string;
+            if (text == null)
+            {
+                return;
+            }
+            AttributeInfoPrimitiveAttribute info = attributeInfos.GetOrAdd(GetType(), type => type.GetProperties()
                 .Where(p => p.IsDefined(typeof(AttributeInfoPrimitiveAttribute), true) || p.IsDefined(typeof(AttributeInfoEnumAttribute), true))
                 .OrderBy(p => p.MetadataToken)
                 .Select(p => p.GetCustomAttribute<AttributeInfoPrimitiveAttribute>(true))
-                .ElementAtOrDefault(attributeIndex);
-            string text = value as string;
-            if (info == null || text == null)
+                .ToArray()).ElementAtOrDefault(attributeIndex);
+            if (info == null)
             {
                 return;
             }
