@@ -186,6 +186,10 @@ namespace Tests
             Assert.Equal(SessionManager.ScenarioStartResult.Started, session.switchTheme("Night.thx"));
             Assert.EndsWith("Night.thx", session.GetCurrentSessionFilePath());
             Assert.Contains("Event Theme Switch: Filename=Night.thx", Log());
+
+            session.restartScenario();
+            string states = Path.Combine(SimulationServer.Folder, NetClientManager.sGet().CreateScenarioFileFromCurrentStates());
+            Assert.Contains("Session=\"Night.thx\"", File.ReadAllText(states));
         }
 
         [Fact]
@@ -340,6 +344,9 @@ namespace Tests
                 session.RequestShutdown(new List<string> { "LLEAP", "Simulator3G" });
                 Assert.Equal("<Req><Host>" + HostNameInfo.GetActualComputerName() + "</Host><Shutdown>LLEAP</Shutdown><Shutdown>Simulator3G</Shutdown></Req>", request.paramValue);
                 Assert.True(session.Has3GShutdownBeenRequested());
+                // On Windows, Process.Start finds the system's shutdown before PATH.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    return;
 
                 request.paramValue = "<Req><Host>instructor-pc</Host><Shutdown>PM</Shutdown></Req>";
                 Thread.Sleep(500);

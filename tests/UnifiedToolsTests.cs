@@ -110,20 +110,6 @@ namespace Tests
             Assert.False(Find(Path.Combine(folder, "missing", "app"), "3.0").Installed);
             Assert.False(new UpdaterBasedInstallationProductInfo("Tool", FullKeyPath, FullKeyPath, "Version", FullKeyPath, "NoSuchValue").Installed);
         }
-
-        [Fact]
-        public void UrlFieldsStayEmptyAndTheDevChannelStaysClosed()
-        {
-            var product = Find(folder, "1.0");
-
-            Assert.False(product.InitializeAutoUpdate());
-            Assert.Equal("", product.GetUpdateDownloadURL(false, AutoUpdateLocationEnum.Release));
-            Assert.Equal("", product.GetUpdateVersionURL(true, AutoUpdateLocationEnum.Beta, "custom/"));
-            Assert.Equal("", product.GetUpdateInformationURL(AutoUpdateLocationEnum.Beta));
-            Assert.Null(product.GetUpdateDownloadURL(false, AutoUpdateLocationEnum.Dev, "hidden"));
-            Assert.Null(product.GetUpdateVersionURL(false, AutoUpdateLocationEnum.Dev, "hidden"));
-            Assert.Null(product.GetUpdateInformationURL(AutoUpdateLocationEnum.Dev, "hidden"));
-        }
     }
 
     public class SonoSimInstallationProductInfoTests

@@ -96,7 +96,10 @@ namespace NetClientLib
         /// </summary>
         public int switchTheme(string themeFile)
         {
-            return Server.HasUploaded(themeFile) ? 0 : 1;
+            if (!Server.HasUploaded(themeFile))
+                return 1;
+            Server.SwitchSession(themeFile);
+            return 0;
         }
 
         public void restartScenario(string userId, string masterId)

@@ -134,6 +134,14 @@ namespace NetClientLib
             Session("SAPS_masterId").Set(masterId);
         }
 
+        /// <summary>
+        /// Runs another file in the session that runs, under the same simulation id.
+        /// </summary>
+        internal void SwitchSession(string session)
+        {
+            currentSession = session;
+        }
+
         internal void RestartSession(string masterId)
         {
             StartSession(currentSession, masterId, 0);
