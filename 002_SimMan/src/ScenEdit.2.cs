@@ -287,7 +287,7 @@ namespace SimMan {
             {
                // place 20 from top edge, in the middle of the available space
 					int xPos = toolStripTop.RectangleToScreen(scenarioNameLabel.Bounds).Left + scenarioNameLabel.Width / 2 - frame.Width / 2;
-					xPos = Math.Max(xPos, inputOutputPanel.RectangleToScreen(inputOutputPanel.Bounds).Right + 20);
+					xPos = Math.Max(xPos, panel1.RectangleToScreen(inputOutputPanel.Bounds).Right + 20);
                frame.Location = new Point(panel2.PointToClient(new Point(xPos, 20)).X, 20);
                return;
             }

@@ -18,7 +18,7 @@ namespace SimMan
 
 		/// <summary>
 		/// Builds the localized menus, toolbar and toolboxes from resources with layout suspended;
-		/// the scenario name label's left margin comes from maxUndo.
+		/// the scenario name label's left margin is 300 pixels.
 		/// </summary>
 		private void InitializeComponent()
 		{
@@ -1084,7 +1084,7 @@ namespace SimMan
 			// scenarioNameLabel
 			// 
 			resources.ApplyResources(this.scenarioNameLabel, "scenarioNameLabel");
-			this.scenarioNameLabel.Margin = new System.Windows.Forms.Padding(maxUndo, 0, 0, 0);
+			this.scenarioNameLabel.Margin = new System.Windows.Forms.Padding(300, 0, 0, 0);
 			this.scenarioNameLabel.Name = "scenarioNameLabel";
 			this.scenarioNameLabel.Padding = new System.Windows.Forms.Padding(10, 0, 0, 0);
 			// 

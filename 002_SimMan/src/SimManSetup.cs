@@ -30,6 +30,7 @@ namespace SimMan
             if (key != null)
             {
                 string tmp_unit = (string)key.GetValue("ICPUnit");
+                key.Close();
                 if (tmp_unit != null)
                 {
                     retval = tmp_unit;
@@ -47,6 +48,7 @@ namespace SimMan
             if (key != null)
             {
                 string tmp_unit = (string)key.GetValue("TempInFahrenheit");
+                key.Close();
                 if (tmp_unit != null)
                 {
                     // A stored value that is not "True" or "False" (case-insensitive) makes
@@ -65,6 +67,7 @@ namespace SimMan
             if (key != null)
             {
                 string tmp_unit = (string)key.GetValue("CO2Unit");
+                key.Close();
                 if (tmp_unit != null)
                 {
                     retval = tmp_unit;
@@ -87,6 +90,7 @@ namespace SimMan
             if (key != null)
             {
                 string tmp_unit = (string)key.GetValue("CO2InkPa");
+                key.Close();
                 if (tmp_unit != null)
                 {
                     retval = Boolean.Parse(tmp_unit);
@@ -110,6 +114,7 @@ namespace SimMan
                 if (key != null)
                 {
                     retval = (string)key.GetValue("CurrentProfile");
+                    key.Close();
                     Params.dbPriOut( "Current profile set to '"+retval+"'.", (int)Params.DebugPriority.PARSING);
                 }
 
@@ -126,9 +131,10 @@ namespace SimMan
 
         public static void setCommentScaleForCurrentProfile(string _commentScale)
         {
+            RegistryKey key = null, profilekey = null;
             try
             {
-                RegistryKey key = currentUserKey.OpenSubKey(REG_KEY_PROFILES, true);
+                key = currentUserKey.OpenSubKey(REG_KEY_PROFILES, true);
                 if (key == null)
                 {
                     key = currentUserKey.CreateSubKey(REG_KEY_PROFILES);
@@ -136,16 +142,13 @@ namespace SimMan
 
                 // With no current profile, getCurrentProfile returns null, OpenSubKey throws on
                 // it, and the catch below only logs the failure, so nothing is stored.
-                RegistryKey profilekey = key.OpenSubKey(getCurrentProfile(), true);
+                profilekey = key.OpenSubKey(getCurrentProfile(), true);
                 if (profilekey == null)
                 {
                     profilekey = key.CreateSubKey(getCurrentProfile());
                 }
 
                 profilekey.SetValue("commentScale", _commentScale);
-
-                key.Close();
-                profilekey.Close();
             }
             catch(Exception ex)
             {
@@ -154,6 +157,13 @@ namespace SimMan
                     // This means that the scale will be the deafult '1' when being parsed by the mentor
                     Params.log(DateTime.Now.ToString() + " (SimManSetup.cs) setCommentScaleForCurrentProfile(string) : Unable to store value in regisrty. Message : ");
                     Params.log("    " + ex.Message);
+            }
+            finally
+            {
+                if (key != null)
+                    key.Close();
+                if (profilekey != null)
+                    profilekey.Close();
             }
         }
 
@@ -168,6 +178,7 @@ namespace SimMan
                 if (key != null)
                 {
                     retval = (string)key.GetValue("commentScale");
+                    key.Close();
                 }
 
             }
