@@ -17,27 +17,27 @@ namespace UnifiedTools
 
         protected LogFilterManager()
         {
-            // Detailed Results
-            LogFilterData dataDetailedResults = new LogFilterData(new LogFilterDataItem(0));
+            // Basic View
+            LogFilterData dataBasicView = new LogFilterData(new LogFilterDataItem(0));
             // The basic view hides everything above level 0 apart from these four types, which
             // show up to level 5. The element levels start at 1, so they are lowered to 0 first.
-            foreach (LogFilterDataItem elementFilter in dataDetailedResults.ElementDataItemFilter.Values)
+            foreach (LogFilterDataItem elementFilter in dataBasicView.ElementDataItemFilter.Values)
                 elementFilter.MaxLevel = 0;
-            dataDetailedResults.ElementDataItemFilter["Comment"].MaxLevel = 5;
-            dataDetailedResults.ElementDataItemFilter["CompositeEventStart"].MaxLevel = 5;
-            dataDetailedResults.ElementDataItemFilter["event_"].MaxLevel = 5;
-            dataDetailedResults.ElementDataItemFilter["DrugEvent"].MaxLevel = 5;
+            dataBasicView.ElementDataItemFilter["Comment"].MaxLevel = 5;
+            dataBasicView.ElementDataItemFilter["CompositeEventStart"].MaxLevel = 5;
+            dataBasicView.ElementDataItemFilter["event_"].MaxLevel = 5;
+            dataBasicView.ElementDataItemFilter["DrugEvent"].MaxLevel = 5;
 
             // Detailed View
             LogFilterData dataDetailedView = new LogFilterData(new LogFilterDataItem(5));
 
             this.Filters = new Dictionary<String, LogFilterData>();
-            this.Filters.Add("LogFilter_BasicView", dataDetailedResults);
+            this.Filters.Add("LogFilter_BasicView", dataBasicView);
             this.Filters.Add("LogFilter_DetailedView", dataDetailedView);
 
             // Picks the first key added, the basic view; Dictionary order is not guaranteed,
             // though in practice it follows insertion here.
-            this.SelectedFilter = this.Filters.Keys.First<String>();
+            this.SelectedFilter = this.Filters.Keys.First();
         }
 
         public static LogFilterManager Get()
@@ -56,10 +56,9 @@ namespace UnifiedTools
         /// </summary>
         public Boolean IsLogItemShown(String itemType, Int32 itemLevel)
         {
-            Int32 itemFilterLevel = itemLevel;
-            Int32 slectedFilterLevel = this.GetFilterLevel(itemType);
+            Int32 selectedFilterLevel = this.GetFilterLevel(itemType);
 
-            if (itemFilterLevel > slectedFilterLevel)
+            if (itemLevel > selectedFilterLevel)
             {
                 return false;
             }

@@ -180,7 +180,7 @@ namespace UnifiedTools
                 {
                     // The custom location is appended directly after "/Updates/" with no
                     // separator, so it must carry its own trailing slash.
-                    downloadURL = downloadURL.Replace("/release/", "/dev/").Replace("/Updates/", "/Updates/" + customBetaLocation); ;
+                    downloadURL = downloadURL.Replace("/release/", "/dev/").Replace("/Updates/", "/Updates/" + customBetaLocation);
                 }
                 break;
             case AutoUpdateLocationEnum.Dev:
