@@ -146,8 +146,7 @@ namespace SimMan {
         {
             get
             {
-                Hashtable _mediaFilesUsed = new Hashtable(50);
-                return _mediaFilesUsed;
+                return new Hashtable(50);
             }
         }
 
@@ -155,15 +154,13 @@ namespace SimMan {
         {
             get
             {
-                Hashtable _xrayFilesUsed = new Hashtable(10);
-                return _xrayFilesUsed;
+                return new Hashtable(10);
             }
         }
 
         public DecimalPair[] getDrugRangeFromFrame(string drugname)
         {
-            DecimalPair[] ret = null;
-            return ret;
+            return null;
         }
 
         private void ScenEdit_Resize(object sender, EventArgs e)
@@ -172,7 +169,7 @@ namespace SimMan {
             {
                 // The label's left margin moves by half the change in form width, which keeps it
                 // centred; a form 200 pixels narrower than at start shifts it 100 pixels left.
-                int changedWidth = (this.Bounds.Width - originalScenEditWith);
+                int changedWidth = (this.Bounds.Width - originalScenEditWidth);
                 int newScenarioNameLabelMargin = originalScenarioNameMargin + (changedWidth / 2);
 
                 // The margin is clamped at 0, so the visibility check below always finds it

@@ -154,7 +154,7 @@ namespace SimMan
         private bool AutoConvert;
 
         private bool initialized;
-        private int originalScenEditWith;
+        private int originalScenEditWidth;
         private int originalScenarioNameMargin;
 
         private readonly SelectedFrameIconHandler selectedFrameIconHandler = new SelectedFrameIconHandler();
@@ -192,7 +192,7 @@ namespace SimMan
             onToggleDown(selectToolStripButton, EventArgs.Empty);
             newScenario();
 
-            originalScenEditWith = Bounds.Width;
+            originalScenEditWidth = Bounds.Width;
             originalScenarioNameMargin = scenarioNameLabel.Margin.Left;
             initialized = true;
         }

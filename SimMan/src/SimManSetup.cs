@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Win32;
-using SimMan;
 
 namespace SimMan
 {
@@ -174,7 +173,7 @@ namespace SimMan
             {
                 // With no current profile, the path ends at the Profiles key itself, so a
                 // commentScale value stored there would be read.
-                RegistryKey key = currentUserKey.OpenSubKey(@"Software\Zalrevel Medical\SimMan\Profiles\"+getCurrentProfile());
+                RegistryKey key = currentUserKey.OpenSubKey(REG_KEY_PROFILES + @"\" + getCurrentProfile());
                 if (key != null)
                 {
                     retval = (string)key.GetValue("commentScale");
