@@ -302,8 +302,7 @@ namespace ObsaVex
             get 
             {
                 LicenseType license;
-                bool converted = Enum.TryParse(sessionLicense.paramValue.ToString(), out license);
-                if (converted)
+                if (Enum.TryParse(sessionLicense.paramValue.ToString(), out license))
                 {
                     return license;
                 }
@@ -546,7 +545,7 @@ namespace ObsaVex
                     return (bool)overrideIsOnTheFly;
                 }
 
-                return isOnTheFly.paramValue == 1 || isOnTheFly.paramValue == 100+1;
+                return isOnTheFly.paramValue == 1 || isOnTheFly.paramValue == 101;
                 //101 is an on-the-fly session that can still be reported to.
             }
             set
