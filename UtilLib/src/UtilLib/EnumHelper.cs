@@ -35,8 +35,7 @@ namespace UtilLib
             {
                 // Literal fields are static, so the argument is ignored; the boxed value already
                 // has type T, so the cast unboxes it.
-                object enumValue = fieldInfo.GetValue(enumType);
-                enumList.Add((T)enumValue);
+                enumList.Add((T)fieldInfo.GetValue(enumType));
             }
 
             // Values come back in field order, and duplicate values each give their own entry.
@@ -73,8 +72,7 @@ namespace UtilLib
 
             foreach (var fieldInfo in enumValues)
             {
-                object enumValue = fieldInfo.GetValue(enumType);
-                enumList.Add(enumValue);
+                enumList.Add(fieldInfo.GetValue(enumType));
             }
 
             return enumList.ToArray();
