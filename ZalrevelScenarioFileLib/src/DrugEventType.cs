@@ -100,12 +100,12 @@ namespace Zalrevel.ScenarioFileLib
             // ShowAsSimple and AllowReportWithoutValue start as valid and false, matching the
             // "false" default declared in their attributes. Reading them on a fresh object
             // therefore returns false instead of throwing.
-            m_ShowAsSimple = (bool)Conversions.booleanFromString("false", 
+            m_ShowAsSimple = Conversions.booleanFromString("false", 
                 WhitespaceRule.Collapse);
             // Unlike the other optional attributes, this one begins valid, so a new object carries
             // the default value.
             m_IsValidShowAsSimple = true;
-            m_AllowReportWithoutValue = (bool)Conversions.booleanFromString("false", 
+            m_AllowReportWithoutValue = Conversions.booleanFromString("false", 
                 WhitespaceRule.Collapse);
             m_IsValidAllowReportWithoutValue = true;
             // A fresh, empty collection is made on every Init. Clone relies on this and fills the
@@ -143,16 +143,16 @@ namespace Zalrevel.ScenarioFileLib
 					// share one child.
 					newC.m_Keywords = null;
 					if (this.m_Keywords != null )
-                    	newC.m_Keywords = (KeywordsType)((XmlObjectBase)this.m_Keywords).Clone();
+                    	newC.m_Keywords = (KeywordsType)this.m_Keywords.Clone();
 					newC.m_Roles = null;
 					if (this.m_Roles != null )
-                    	newC.m_Roles = (RolesType)((XmlObjectBase)this.m_Roles).Clone();
+                    	newC.m_Roles = (RolesType)this.m_Roles.Clone();
 					newC.m_InstructorProperties = null;
 					if (this.m_InstructorProperties != null )
-                    	newC.m_InstructorProperties = (InstructorPropertiesType)((XmlObjectBase)this.m_InstructorProperties).Clone();
+                    	newC.m_InstructorProperties = (InstructorPropertiesType)this.m_InstructorProperties.Clone();
 					newC.m_LogMessage = null;
 					if (this.m_LogMessage != null )
-                    	newC.m_LogMessage = (TranslatableStringType)((XmlObjectBase)this.m_LogMessage).Clone();
+                    	newC.m_LogMessage = (TranslatableStringType)this.m_LogMessage.Clone();
 					newC.m_ShowAsSimple = this.m_ShowAsSimple;
 					newC.m_IsValidShowAsSimple = this.m_IsValidShowAsSimple;
 					newC.m_AllowReportWithoutValue = this.m_AllowReportWithoutValue;
@@ -160,7 +160,7 @@ namespace Zalrevel.ScenarioFileLib
                 	// Each item is cloned into the copy's own collection, which is empty after
                 	// Init, so item order is kept.
                 	foreach (DrugAdminType xmlObject in this.m_DrugAdminCol)
-                        newC.m_DrugAdminCol.Add((DrugAdminType)((XmlObjectBase)xmlObject).Clone());
+                        newC.m_DrugAdminCol.Add((DrugAdminType)xmlObject.Clone());
 
             return newC;
         }
@@ -766,7 +766,7 @@ namespace Zalrevel.ScenarioFileLib
                 // the flag. The setter would otherwise leave the flag true.
                 if (value != m_IsValidShowAsSimple)
                 {
-                    ShowAsSimple = (bool)Conversions.booleanFromString("false", 
+                    ShowAsSimple = Conversions.booleanFromString("false", 
                         WhitespaceRule.Collapse);
                     m_IsValidShowAsSimple = value;
                 }
@@ -821,7 +821,7 @@ namespace Zalrevel.ScenarioFileLib
                 // the setter would otherwise have left true.
                 if (value != m_IsValidAllowReportWithoutValue)
                 {
-                    AllowReportWithoutValue = (bool)Conversions.booleanFromString("false", 
+                    AllowReportWithoutValue = Conversions.booleanFromString("false", 
                         WhitespaceRule.Collapse);
                     m_IsValidAllowReportWithoutValue = value;
                 }

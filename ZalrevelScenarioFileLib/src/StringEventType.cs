@@ -178,7 +178,7 @@ namespace Zalrevel.ScenarioFileLib {
 				value = WhitespaceUtils.Preserve(value); 
 				// Id has no validity flag and is always readable. It holds "" until it is
 				// assigned.
-				CheckAttributeRestriction(0, (object) value);
+				CheckAttributeRestriction(0, value);
 				this.m_Id = value;
 				NotifyPropertyChanged("Id");
 			}
@@ -197,7 +197,7 @@ namespace Zalrevel.ScenarioFileLib {
 				// The index selects the restriction entry for this attribute. The indices run from
 				// 0 for Id to 12 for PreselectedValue, in declaration order, so adding or
 				// reordering attributes means renumbering these calls.
-				CheckAttributeRestriction(1, (object) value);
+				CheckAttributeRestriction(1, value);
 				value = WhitespaceUtils.Preserve(value); 
 				// Any assignment, including "", makes the attribute present. Only IsValidAlias =
 				// false removes it.
@@ -230,7 +230,7 @@ namespace Zalrevel.ScenarioFileLib {
 				return this.m_Lang; 
 			}
 			set {
-				CheckAttributeRestriction(2, (object) value);
+				CheckAttributeRestriction(2, value);
 				value = WhitespaceUtils.Preserve(value); 
 				this.m_IsValidLang = true;
 				this.m_Lang = value;
@@ -256,7 +256,7 @@ namespace Zalrevel.ScenarioFileLib {
 				return this.m_Description; 
 			}
 			set {
-				CheckAttributeRestriction(3, (object) value);
+				CheckAttributeRestriction(3, value);
 				value = WhitespaceUtils.Preserve(value); 
 				this.m_IsValidDescription = true;
 				this.m_Description = value;
@@ -284,7 +284,7 @@ namespace Zalrevel.ScenarioFileLib {
 				return this.m_Key; 
 			}
 			set {
-				CheckAttributeRestriction(4, (object) value);
+				CheckAttributeRestriction(4, value);
 				this.m_IsValidKey = true;
 				this.m_Key = value;
 				NotifyPropertyChanged("Key");
@@ -311,7 +311,7 @@ namespace Zalrevel.ScenarioFileLib {
 				return this.m_MediaFileName; 
 			}
 			set {
-				CheckAttributeRestriction(5, (object) value);
+				CheckAttributeRestriction(5, value);
 				value = WhitespaceUtils.Preserve(value); 
 				this.m_IsValidMediaFileName = true;
 				this.m_MediaFileName = value;
@@ -337,7 +337,7 @@ namespace Zalrevel.ScenarioFileLib {
 				return this.m_MediaHeight; 
 			}
 			set {
-				CheckAttributeRestriction(6, (object) value);
+				CheckAttributeRestriction(6, value);
 				this.m_IsValidMediaHeight = true;
 				this.m_MediaHeight = value;
 				NotifyPropertyChanged("MediaHeight");
@@ -362,7 +362,7 @@ namespace Zalrevel.ScenarioFileLib {
 				return this.m_MediaWidth; 
 			}
 			set {
-				CheckAttributeRestriction(7, (object) value);
+				CheckAttributeRestriction(7, value);
 				this.m_IsValidMediaWidth = true;
 				this.m_MediaWidth = value;
 				NotifyPropertyChanged("MediaWidth");
@@ -391,7 +391,7 @@ namespace Zalrevel.ScenarioFileLib {
 					// The assigned object is renamed so that it serializes as a Keywords element,
 					// whatever name it had before. The object itself is stored, not a copy, so
 					// assigning one instance to two properties or two parents renames it for both.
-					SetElementName((XmlObjectBase) value, "Keywords");
+					SetElementName(value, "Keywords");
 					this.m_Keywords = (KeywordsType) value;
 				}
 				NotifyPropertyChanged("Keywords");
@@ -406,7 +406,7 @@ namespace Zalrevel.ScenarioFileLib {
 				if (value == null)
 					this.m_Roles = null;
 				else {
-					SetElementName((XmlObjectBase) value, "Roles");
+					SetElementName(value, "Roles");
 					this.m_Roles = (RolesType) value;
 				}
 				NotifyPropertyChanged("Roles");
@@ -421,7 +421,7 @@ namespace Zalrevel.ScenarioFileLib {
 				if (value == null)
 					this.m_InstructorProperties = null;
 				else {
-					SetElementName((XmlObjectBase) value, "InstructorProperties");
+					SetElementName(value, "InstructorProperties");
 					this.m_InstructorProperties = (InstructorPropertiesType) value;
 				}
 				NotifyPropertyChanged("InstructorProperties");
@@ -438,7 +438,7 @@ namespace Zalrevel.ScenarioFileLib {
 				else {
 					// LogMessage and Explanation share the type TranslatableStringType. The
 					// element name set here is the only thing telling them apart when written.
-					SetElementName((XmlObjectBase) value, "LogMessage");
+					SetElementName(value, "LogMessage");
 					this.m_LogMessage = (TranslatableStringType) value;
 				}
 				NotifyPropertyChanged("LogMessage");
@@ -453,7 +453,7 @@ namespace Zalrevel.ScenarioFileLib {
 				return this.m_FilterTag; 
 			}
 			set {
-				CheckAttributeRestriction(8, (object) value);
+				CheckAttributeRestriction(8, value);
 				value = WhitespaceUtils.Preserve(value); 
 				this.m_IsValidFilterTag = true;
 				this.m_FilterTag = value;
@@ -479,7 +479,7 @@ namespace Zalrevel.ScenarioFileLib {
 				return this.m_AllowReportWithoutValue; 
 			}
 			set {
-				CheckAttributeRestriction(9, (object) value);
+				CheckAttributeRestriction(9, value);
 				this.m_IsValidAllowReportWithoutValue = true;
 				this.m_AllowReportWithoutValue = value;
 				NotifyPropertyChanged("AllowReportWithoutValue");
@@ -507,7 +507,7 @@ namespace Zalrevel.ScenarioFileLib {
 				return this.m_ShowAsSimple; 
 			}
 			set {
-				CheckAttributeRestriction(10, (object) value);
+				CheckAttributeRestriction(10, value);
 				this.m_IsValidShowAsSimple = true;
 				this.m_ShowAsSimple = value;
 				NotifyPropertyChanged("ShowAsSimple");
@@ -532,7 +532,7 @@ namespace Zalrevel.ScenarioFileLib {
 				return this.m_Unit; 
 			}
 			set {
-				CheckAttributeRestriction(11, (object) value);
+				CheckAttributeRestriction(11, value);
 				value = WhitespaceUtils.Preserve(value); 
 				this.m_IsValidUnit = true;
 				this.m_Unit = value;
@@ -560,7 +560,7 @@ namespace Zalrevel.ScenarioFileLib {
 				else {
 					// The object is renamed to UnsetEvent and stored by reference, the same as the
 					// other child elements.
-					SetElementName((XmlObjectBase) value, "UnsetEvent");
+					SetElementName(value, "UnsetEvent");
 					this.m_UnsetEvent = (UnsetEventType) value;
 				}
 				NotifyPropertyChanged("UnsetEvent");
@@ -575,7 +575,7 @@ namespace Zalrevel.ScenarioFileLib {
 				return this.m_PreselectedValue; 
 			}
 			set {
-				CheckAttributeRestriction(12, (object) value);
+				CheckAttributeRestriction(12, value);
 				value = WhitespaceUtils.Preserve(value); 
 				this.m_IsValidPreselectedValue = true;
 				this.m_PreselectedValue = value;
@@ -604,7 +604,7 @@ namespace Zalrevel.ScenarioFileLib {
 				else {
 					// Renamed to Explanation for the same reason as LogMessage. Moving an object
 					// between the two properties changes the element it is written as.
-					SetElementName((XmlObjectBase) value, "Explanation");
+					SetElementName(value, "Explanation");
 					this.m_Explanation = (TranslatableStringType) value;
 				}
 				NotifyPropertyChanged("Explanation");
