@@ -133,16 +133,16 @@ namespace Zalrevel.ScenarioFileLib {
 			// with the source; a null child stays null and the element stays absent.
 			newThing.m_Keywords = null;
 			if (this.m_Keywords != null)
-				newThing.m_Keywords = (KeywordsType)  ((KeywordsType) m_Keywords).Clone();
+				newThing.m_Keywords = (KeywordsType)m_Keywords.Clone();
 			newThing.m_Roles = null;
 			if (this.m_Roles != null)
-				newThing.m_Roles = (RolesType)  ((RolesType) m_Roles).Clone();
+				newThing.m_Roles = (RolesType)m_Roles.Clone();
 			newThing.m_InstructorProperties = null;
 			if (this.m_InstructorProperties != null)
-				newThing.m_InstructorProperties = (InstructorPropertiesType)  ((InstructorPropertiesType) m_InstructorProperties).Clone();
+				newThing.m_InstructorProperties = (InstructorPropertiesType)m_InstructorProperties.Clone();
 			newThing.m_LogMessage = null;
 			if (this.m_LogMessage != null)
-				newThing.m_LogMessage = (TranslatableStringType)  ((TranslatableStringType) m_LogMessage).Clone();
+				newThing.m_LogMessage = (TranslatableStringType)m_LogMessage.Clone();
 			newThing.m_FilterTag = this.m_FilterTag;
 			newThing.m_IsValidFilterTag = this.m_IsValidFilterTag;
 			newThing.m_AllowReportWithoutValue = this.m_AllowReportWithoutValue;
@@ -153,12 +153,12 @@ namespace Zalrevel.ScenarioFileLib {
 			newThing.m_IsValidUnit = this.m_IsValidUnit;
 			newThing.m_UnsetEvent = null;
 			if (this.m_UnsetEvent != null)
-				newThing.m_UnsetEvent = (UnsetEventType)  ((UnsetEventType) m_UnsetEvent).Clone();
+				newThing.m_UnsetEvent = (UnsetEventType)m_UnsetEvent.Clone();
 			newThing.m_PreselectedValue = this.m_PreselectedValue;
 			newThing.m_IsValidPreselectedValue = this.m_IsValidPreselectedValue;
 			newThing.m_Explanation = null;
 			if (this.m_Explanation != null)
-				newThing.m_Explanation = (TranslatableStringType)  ((TranslatableStringType) m_Explanation).Clone();
+				newThing.m_Explanation = (TranslatableStringType)m_Explanation.Clone();
 			return newThing;
 		}
 

@@ -109,13 +109,13 @@ namespace Zalrevel.ScenarioFileLib {
             // every IsValid flag goes with its value, so the copy writes out the same set of
             // optional attributes.
             newObj.m_Keywords = null;
-            if (m_Keywords != null) newObj.m_Keywords = (KeywordsType)((KeywordsType)m_Keywords).Clone();
+            if (m_Keywords != null) newObj.m_Keywords = (KeywordsType)m_Keywords.Clone();
             newObj.m_Roles = null;
-            if (m_Roles != null) newObj.m_Roles = (RolesType)((RolesType)m_Roles).Clone();
+            if (m_Roles != null) newObj.m_Roles = (RolesType)m_Roles.Clone();
             newObj.m_InstructorProperties = null;
-            if (m_InstructorProperties != null) newObj.m_InstructorProperties = (InstructorPropertiesType)((InstructorPropertiesType)m_InstructorProperties).Clone();
+            if (m_InstructorProperties != null) newObj.m_InstructorProperties = (InstructorPropertiesType)m_InstructorProperties.Clone();
             newObj.m_LogMessage = null;
-            if (m_LogMessage != null) newObj.m_LogMessage = (TranslatableStringType)((TranslatableStringType)m_LogMessage).Clone();
+            if (m_LogMessage != null) newObj.m_LogMessage = (TranslatableStringType)m_LogMessage.Clone();
             newObj.m_FilterTag = m_FilterTag;
             newObj.m_IsValidFilterTag = m_IsValidFilterTag;
             newObj.m_AllowReportWithoutValue = m_AllowReportWithoutValue;
@@ -125,7 +125,7 @@ namespace Zalrevel.ScenarioFileLib {
             newObj.m_Unit = m_Unit;
             newObj.m_IsValidUnit = m_IsValidUnit;
             newObj.m_UnsetEvent = null;
-            if (m_UnsetEvent != null) newObj.m_UnsetEvent = (UnsetEventType)((UnsetEventType)m_UnsetEvent).Clone();
+            if (m_UnsetEvent != null) newObj.m_UnsetEvent = (UnsetEventType)m_UnsetEvent.Clone();
             return newObj;
         }
         /// <summary>
